@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnBackFromOptionsClick : MonoBehaviour {
+
+public GuiPanelManager manager;	
+	
+	void OnClick () {
+		manager.SwitchToMainContainerFromOptions();
+	} 
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnGameClick : MonoBehaviour {
+
+public GuiPanelManager manager;	
+	
+	void OnClick () {
+		manager.SwitchToGameContainer();
+	} 
+
+}

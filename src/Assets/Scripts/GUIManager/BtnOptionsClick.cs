@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnOptionsClick : MonoBehaviour {
+
+public GuiPanelManager manager;	
+	
+	void OnClick () {
+		manager.SwitchToOptionsContainer();
+	} 
+
+}

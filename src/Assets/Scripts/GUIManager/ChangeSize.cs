@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ChangeSize : MonoBehaviour {
+//sets the manual height of the gui and the position of the pause button
+public UIRoot root; 
+public GameObject pauseButton;
+
+	// Use this for initialization
+	void Start () {
+		root.manualHeight = (int)550; 
+		Vector3 position = new Vector3(35, 52, 0);
+		pauseButton.transform.localPosition = position; 
+	}
+	
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NextLevelButtonClick : MonoBehaviour {
+public GUIManager GUImanager; 
+	void OnClick () {
+		GUImanager.NextLevel(); 	
+	} 
+}

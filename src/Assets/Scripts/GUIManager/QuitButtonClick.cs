@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class QuitButtonClick : MonoBehaviour 
+{
+public GUIManager GUImanager; 
+
+	void OnClick () 
+	{
+		GUImanager.QuitToMainMenu(); 
+	}
+
+}

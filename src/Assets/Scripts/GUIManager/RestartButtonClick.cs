@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RestartButtonClick : MonoBehaviour {
+public GUIManager GUImanager; 
+	void OnClick () {
+		GUImanager.RestartGame(); 	
+	} 
+	}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ResumeButtonClick : MonoBehaviour {
+public GUIManager GUImanager; 
+	void OnClick () 
+	{
+		GUImanager.ResumeGame(); 	
+	} 
+}

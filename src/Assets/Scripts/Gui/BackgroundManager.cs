@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class BackgroundManager : MonoBehaviour
+{
+    public Texture[] Backgrounds;
+    public GUITexture ThisBackground;
+    void Awake()
+    {
+        int random = Application.loadedLevel%Backgrounds.Length;
+        ThisBackground.texture = Backgrounds[random];
+
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ChangeDirection : MonoBehaviour
+{
+	public Walk Walk; 
+	public float pauseMovementTime = 0.2f;
+	
+	public void Change()
+	{
+		WalkDirection oldDirection = (WalkDirection) (Random.Range(0, 2) * 2 - 1);
+		if(oldDirection != Walk.direction)
+		{
+			Walk.StartCoroutine("PauseMovement", pauseMovementTime); 
+			Walk.direction = oldDirection;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+public enum SensorDirection
+{
+	Left,
+	Right,
+	Up,
+	Down,
+}

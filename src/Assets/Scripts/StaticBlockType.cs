@@ -1,0 +1,6 @@
+public enum StaticBlockType
+{
+	Normal,
+	Chilly,
+	DirectionChanger,
+}

@@ -1,0 +1,5 @@
+public enum WalkDirection
+{
+	Left = -1,
+	Right = 1
+}
