@@ -7,6 +7,7 @@ public AudioClip beamDropDown;
 public AudioClip victory; 
 public AudioClip defeat;
 private AudioSource audio;
+public LandShape LandShape;
    
     //background tracks
     public AudioClip[] backgroundLoops;
@@ -20,6 +21,7 @@ private AudioSource audio;
 			audio.mute = true;	
 		}
 		SetBackgroundAudio(); 
+        LandShape.OnShapeLanded += PlayBlockLandSound;
 	}
     void SetBackgroundAudio()
     {
