@@ -25,7 +25,8 @@ namespace UnityEngine
         internal static readonly List<Object> destroys = new List<Object>();
         internal static readonly List<Routine> routines = new List<Routine>();
         internal static double time;
-        static int frame;
+        static int frame, colliderFrame, colliderCount;
+        static List<Collider> colliders; public static double[] T = new double[5];
         static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         static HashSet<Tuple<Collider, Collider>> overlaps = new HashSet<Tuple<Collider, Collider>>();
         static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
@@ -124,9 +125,14 @@ namespace UnityEngine
             if (method != null) method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : args);
         }
 
-        internal static IEnumerable<Collider> Colliders()
+        // The active colliders, gathered again each frame and whenever an object comes or goes.
+        internal static List<Collider> Colliders()
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>());
+            if (colliderFrame != frame || colliderCount != objects.Count)
+                colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+            colliderFrame = frame;
+            colliderCount = objects.Count;
+            return colliders;
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
@@ -142,11 +148,15 @@ namespace UnityEngine
         // Both sides of every new overlap of two boxes, one of them a trigger, get OnTriggerEnter.
         static void Triggers()
         {
-            var colliders = Colliders().ToList();
+            var colliders = Colliders();
+            var lo = new Vector3[colliders.Count];
+            var hi = new Vector3[colliders.Count];
+            for (int i = 0; i < colliders.Count; i++) colliders[i].Bounds(out lo[i], out hi[i]);
             var now = new HashSet<Tuple<Collider, Collider>>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = 0; j < colliders.Count; j++)
-                    if (colliders[i].isTrigger && (!colliders[j].isTrigger || i < j) && i != j && colliders[i].Overlaps(colliders[j]))
+                    if (colliders[i].isTrigger && (!colliders[j].isTrigger || i < j) && i != j
+                        && lo[i].x < hi[j].x && lo[j].x < hi[i].x && lo[i].y < hi[j].y && lo[j].y < hi[i].y && lo[i].z < hi[j].z && lo[j].z < hi[i].z)
                         now.Add(Tuple.Create(colliders[i], colliders[j]));
             foreach (var pair in now.Where(p => !overlaps.Contains(p)).ToList())
             {

@@ -10,8 +10,8 @@ public class ChangeDirection : MonoBehaviour
 		WalkDirection oldDirection = (WalkDirection) (Random.Range(0, 2) * 2 - 1);
 		if(oldDirection != Walk.direction)
 		{
-			Walk.StartCoroutine("PauseMovement", pauseMovementTime); 
 			Walk.direction = oldDirection;
+			Walk.StartCoroutine("PauseMovement", pauseMovementTime); 
 		}
 	}
 }
