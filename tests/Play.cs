@@ -32,6 +32,13 @@ public static class Play
         foreach (var command in commands) Assert.Equal("", Program.Command(command));
     }
 
+    // Runs frames until the condition holds, for at most that many seconds.
+    public static bool Until(float seconds, System.Func<bool> condition)
+    {
+        for (float t = 0; t < seconds && !condition(); t += Program.FrameLength) Engine.Frame(Program.FrameLength);
+        return condition();
+    }
+
     public static T Find<T>(string name) where T : Component
     {
         return GameObject.Find(name).GetComponent<T>();

@@ -90,7 +90,7 @@ namespace UnityEngine
             foreach (var o in destroys.ToList())
             {
                 var component = o as Component;
-                if (component == null) Remove((GameObject)o);
+                if (o is GameObject) Remove((GameObject)o);
                 else { component.destroyed = true; component.gameObject.components.Remove(component); }
             }
             destroys.Clear();
