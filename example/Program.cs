@@ -37,20 +37,20 @@ public static class Program
                     Engine.Frame(FrameLength);
                 return "";
             case "key":
-                Engine.Frame(FrameLength, null, null, Enum.Parse<KeyCode>(argument));
+                Step(null, null, Enum.Parse<KeyCode>(argument));
                 return "";
             case "touch":
                 var touch = new Touch { phase = Enum.Parse<TouchPhase>(argument), position = new Vector2(float.Parse(words[2]), float.Parse(words[3])) };
-                Engine.Frame(FrameLength, null, touch);
+                Step(null, touch);
                 return "";
             case "click":
                 var target = GameObject.Find(argument);
                 if (target == null) return argument + " is not on screen\n";
                 target.SendMessage("OnClick");
-                Engine.Frame(FrameLength);
+                Step();
                 return "";
             case "gui":
-                Engine.Frame(FrameLength, argument);
+                Step(argument);
                 return "";
             case "seed":
                 UnityEngine.Random.InitState(int.Parse(argument));
@@ -59,6 +59,14 @@ public static class Program
                 return Show();
         }
         return "unknown command: " + words[0] + "\n";
+    }
+
+    // One frame of input; when it loads a level, the new scene's first frame follows, as a player sees it.
+    static void Step(string guiButton = null, Touch? touch = null, params KeyCode[] keys)
+    {
+        var scene = Engine.objects[0];
+        Engine.Frame(FrameLength, guiButton, touch, keys);
+        if (Engine.objects[0] != scene) Engine.Frame(FrameLength);
     }
 
     static string Show()
