@@ -91,7 +91,7 @@ namespace UnityEngine
             {
                 var component = o as Component;
                 if (o is GameObject) Remove((GameObject)o);
-                else { component.destroyed = true; component.gameObject.components.Remove(component); }
+                else if (!component.destroyed) { component.destroyed = true; component.gameObject.components.Remove(component); }
             }
             destroys.Clear();
             Input.keys.Clear();
@@ -122,7 +122,9 @@ namespace UnityEngine
         internal static void Call(MonoBehaviour behaviour, string name, params object[] args)
         {
             var method = Method(behaviour.GetType(), name);
-            if (method != null) method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : args);
+            // As in Unity, a script's exception is logged and the frame goes on.
+            try { if (method != null) method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : args); }
+            catch (TargetInvocationException e) { Debug.Log(e.InnerException); }
         }
 
         // The active colliders, gathered again each frame and whenever an object comes or goes.

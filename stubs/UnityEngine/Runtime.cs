@@ -25,7 +25,7 @@ namespace UnityEngine
 
     public enum KeyCode { Space, LeftArrow, RightArrow, DownArrow }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
