@@ -13,9 +13,9 @@ public class BoardTests
         new[] { "4,16", "5,16", "5,17", "6,16" }, new[] { "4,16", "5,16", "5,17", "5,18" },
         new[] { "4,17", "5,16", "5,17", "6,16" } };
 
-    static string[] Down(string[] cells, int rows)
+    static string[] Moved(string[] cells, int columns, int rows)
     {
-        return cells.Select(c => c.Split(',')).Select(c => c[0] + "," + (int.Parse(c[1]) - rows)).OrderBy(c => c).ToArray();
+        return cells.Select(c => c.Split(',')).Select(c => (int.Parse(c[0]) + columns) + "," + (int.Parse(c[1]) + rows)).OrderBy(c => c).ToArray();
     }
 
     static void StartLevel(int seed)
@@ -36,7 +36,7 @@ public class BoardTests
             Assert.True(shape >= 0, string.Join(" ", cells));
             seen.Add(shape);
             Run("wait 0.5");
-            Assert.Equal(Down(Shapes[shape], 1), Cells());
+            Assert.Equal(Moved(Shapes[shape], 0, -1), Cells());
         }
         Assert.Equal(7, seen.Count);
     }
@@ -47,9 +47,9 @@ public class BoardTests
         StartLevel(1);
         string[] start = Cells();
         Run("key LeftArrow");
-        Assert.Equal(start.Select(c => (int.Parse(c.Split(',')[0]) - 1) + "," + c.Split(',')[1]).OrderBy(c => c), Cells());
+        Assert.Equal(Moved(start, -1, 0), Cells());
         Run("key RightArrow", "key RightArrow");
-        Assert.Equal(start.Select(c => (int.Parse(c.Split(',')[0]) + 1) + "," + c.Split(',')[1]).OrderBy(c => c), Cells());
+        Assert.Equal(Moved(start, 1, 0), Cells());
         Run("key Space");
         Assert.Equal(90, Find<Board>("Board").CurrentRot);
         Assert.NotEqual(start, Cells());
@@ -64,7 +64,7 @@ public class BoardTests
         StartLevel(1);
         string[] start = Cells();
         Run("touch Began 400 300", "touch Moved 480 300", "touch Moved 560 300", "touch Ended 560 300");
-        Assert.Equal(start.Select(c => (int.Parse(c.Split(',')[0]) + 2) + "," + c.Split(',')[1]).OrderBy(c => c), Cells());
+        Assert.Equal(Moved(start, 2, 0), Cells());
         Run("touch Began 400 300", "touch Ended 400 300");
         Assert.Equal(90, Find<Board>("Board").CurrentRot);
         Run("touch Began 400 300", "touch Moved 400 100", "touch Ended 400 100");
@@ -134,7 +134,8 @@ public class BoardTests
         string[] atWall = Cells();
         Assert.Equal(1, atWall.Min(c => int.Parse(c.Split(',')[0])));
         Board board = Find<Board>("Board");
-        foreach (var cell in atWall) board.BoardArray[int.Parse(cell.Split(',')[0]) + 1, int.Parse(cell.Split(',')[1])] = 1;
+        foreach (var cell in Moved(atWall, 1, 0).Select(c => c.Split(',')))
+            board.BoardArray[int.Parse(cell[0]), int.Parse(cell[1])] = 1;
         Run("key RightArrow");
         Assert.Equal(atWall, Cells());
     }
