@@ -26,7 +26,7 @@ namespace UnityEngine
         internal static readonly List<Routine> routines = new List<Routine>();
         internal static double time;
         static int frame, colliderFrame, colliderCount;
-        static List<Collider> colliders; public static double[] T = new double[5];
+        static List<Collider> colliders;
         static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         static HashSet<Tuple<Collider, Collider>> overlaps = new HashSet<Tuple<Collider, Collider>>();
         static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
@@ -157,7 +157,7 @@ namespace UnityEngine
             var now = new HashSet<Tuple<Collider, Collider>>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = 0; j < colliders.Count; j++)
-                    if (colliders[i].isTrigger && (!colliders[j].isTrigger || i < j) && i != j
+                    if (colliders[i].isTrigger && (!colliders[j].isTrigger || i < j)
                         && lo[i].x < hi[j].x && lo[j].x < hi[i].x && lo[i].y < hi[j].y && lo[j].y < hi[i].y && lo[i].z < hi[j].z && lo[j].z < hi[i].z)
                         now.Add(Tuple.Create(colliders[i], colliders[j]));
             foreach (var pair in now.Where(p => !overlaps.Contains(p)).ToList())

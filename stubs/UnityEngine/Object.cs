@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's object model (Object, Component, Behaviour, MonoBehaviour, GameObject):
 // plain C# objects kept in one scene list by Engine; no serialization, no native side.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
