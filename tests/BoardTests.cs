@@ -153,4 +153,20 @@ public class BoardTests
         Assert.Equal(start, Cells());
         Assert.Equal(0, board.CurrentRot);
     }
+
+    // The L turned twice at the top would reach row 20; the I stood up again at the left wall would reach column -1.
+    [Theory]
+    [InlineData(9, 1, 0)]
+    [InlineData(5, 2, 8)]
+    public void ARotationOffTheBoardIsRefused(int seed, int turns, int lefts)
+    {
+        StartLevel(seed);
+        for (int i = 0; i < turns; i++) Run("key Space");
+        for (int i = 0; i < lefts; i++) Run("key LeftArrow");
+        string[] before = Cells();
+        Run("key Space");
+        Assert.Equal(before, Cells());
+        Assert.Equal(turns * 90, Find<Board>("Board").CurrentRot);
+        Assert.DoesNotContain("Exception", Console.ToString());
+    }
 }

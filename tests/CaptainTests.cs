@@ -14,6 +14,12 @@ public class CaptainTests
         return Find<Animator>("Captain").GetBool(name);
     }
 
+    // His model turns to face the front while he falls, climbs or stands still.
+    static bool FacingFront()
+    {
+        return Find<Transform>("Model").rotation.Equals(Quaternion.Euler(0, 180, 0));
+    }
+
     static void Place(float x, float y)
     {
         Captain().transform.position = new Vector3(x, y, 0);
@@ -48,7 +54,7 @@ public class CaptainTests
     {
         Load(2, 1);
         Place(6, 2.6f);
-        Assert.True(Until(3, () => Captain().IsFalling && Animator("Falling") && Captain().transform.position.y < 2.3f));
+        Assert.True(Until(3, () => Captain().IsFalling && Animator("Falling") && FacingFront() && Captain().transform.position.y < 2.3f));
         Assert.True(Until(2, () => !Captain().IsFalling));
         Assert.Equal(1.48f, Captain().transform.position.y, 0.05f);
     }
@@ -58,7 +64,7 @@ public class CaptainTests
     {
         Load(1, 2);
         Run("click BtnStartTutorial", "wait 0.52", "key RightArrow", "key RightArrow", "key RightArrow", "key RightArrow", "key DownArrow");
-        Assert.True(Until(9, () => Captain().IsClimbing && Animator("Climbing")));
+        Assert.True(Until(9, () => Captain().IsClimbing && Animator("Climbing") && FacingFront()));
         Assert.True(Until(2, () => !Captain().IsClimbing));
         Assert.Equal(3.4f, Captain().transform.position.y, 0.1f);
     }
@@ -69,7 +75,7 @@ public class CaptainTests
         Load(2, 1);
         Walk walk = Captain().walk;
         Assert.True(Until(7, () => walk.WalkSpeed == 0.5f));
-        Assert.True(Until(1.1f, () => walk.WalkSpeed == 1));
+        Assert.True(Until(0.7f, () => walk.WalkSpeed == 1));
     }
 
     [Fact]

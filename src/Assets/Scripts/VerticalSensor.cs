@@ -111,6 +111,8 @@ public class VerticalSensor : MonoBehaviour
 	{
 		if (Physics.Raycast (raycastsPositions.rightRayCast, Vector3.down, out verticalRaycastHit.rightHit, 20f, ~mask)) {
 			verticalDistance.rightDistance = verticalRaycastHit.rightHit.distance;
+		} else {
+			verticalDistance.rightDistance = Mathf.Infinity;
 		}
 	}
 
@@ -118,6 +120,8 @@ public class VerticalSensor : MonoBehaviour
 	{
 		if (Physics.Raycast (raycastsPositions.centerRayCast, Vector3.down, out verticalRaycastHit.centerHit, 20f, ~mask)) {
 			verticalDistance.centerDistance = verticalRaycastHit.centerHit.distance;
+		} else {
+			verticalDistance.centerDistance = Mathf.Infinity;
 		}
 	}
 
@@ -125,6 +129,8 @@ public class VerticalSensor : MonoBehaviour
 	{
 		if (Physics.Raycast (raycastsPositions.leftRayCast, Vector3.down, out verticalRaycastHit.leftHit, 20f, ~mask)) {
 			verticalDistance.leftDistance = verticalRaycastHit.leftHit.distance;
+		} else {
+			verticalDistance.leftDistance = Mathf.Infinity;
 		}
 	}
 

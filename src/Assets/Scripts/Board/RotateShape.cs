@@ -62,7 +62,7 @@ public class RotateShape : MonoBehaviour {
       
       bool CheckRotate(Vector3 a,Vector3 b,Vector3 c, Vector3 d)
       {
-            if(Mathf.RoundToInt(a.x)<Board.BoardArray.GetLength(0)-1)
+            if(Mathf.RoundToInt(a.x)>0 && Mathf.RoundToInt(a.x)<Board.BoardArray.GetLength(0)-1 && Mathf.RoundToInt(a.y)>0 && Mathf.RoundToInt(a.y)<Board.BoardArray.GetLength(1))
             {
                   if (Board.BoardArray[Mathf.RoundToInt(a.x),Mathf.RoundToInt(a.y)]==1)
                         return false;
@@ -72,7 +72,7 @@ public class RotateShape : MonoBehaviour {
                   return false;
             }
             
-            if(Mathf.RoundToInt(b.x)<Board.BoardArray.GetLength(0)-1)
+            if(Mathf.RoundToInt(b.x)>0 && Mathf.RoundToInt(b.x)<Board.BoardArray.GetLength(0)-1 && Mathf.RoundToInt(b.y)>0 && Mathf.RoundToInt(b.y)<Board.BoardArray.GetLength(1))
             {
                   if (Board.BoardArray[Mathf.RoundToInt(b.x),Mathf.RoundToInt(b.y)]==1)
                         return false;
@@ -82,7 +82,7 @@ public class RotateShape : MonoBehaviour {
                   return false;
             }
             
-            if(Mathf.RoundToInt(c.x)<Board.BoardArray.GetLength(0)-1)
+            if(Mathf.RoundToInt(c.x)>0 && Mathf.RoundToInt(c.x)<Board.BoardArray.GetLength(0)-1 && Mathf.RoundToInt(c.y)>0 && Mathf.RoundToInt(c.y)<Board.BoardArray.GetLength(1))
             {
                   if (Board.BoardArray[Mathf.RoundToInt(c.x),Mathf.RoundToInt(c.y)]==1)
                         return false;
@@ -92,7 +92,7 @@ public class RotateShape : MonoBehaviour {
                   return false;
             }
             
-            if(Mathf.RoundToInt(d.x)<Board.BoardArray.GetLength(0)-1)
+            if(Mathf.RoundToInt(d.x)>0 && Mathf.RoundToInt(d.x)<Board.BoardArray.GetLength(0)-1 && Mathf.RoundToInt(d.y)>0 && Mathf.RoundToInt(d.y)<Board.BoardArray.GetLength(1))
             {
                   if (Board.BoardArray[Mathf.RoundToInt(d.x),Mathf.RoundToInt(d.y)]==1)
                         return false;

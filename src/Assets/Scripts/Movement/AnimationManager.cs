@@ -28,7 +28,7 @@ public GameManager gameManager;
 		if(actor.IsFalling)
 		{
 		
-			actorTransform.rotation = Quaternion.Euler(0,180,0);
+			actorTransform.rotation = tempRot = Quaternion.Euler(0,180,0);
 			animator.SetBool("Falling", true); 
 			
 		}else
@@ -38,7 +38,7 @@ public GameManager gameManager;
 		}
 		if(actor.IsClimbing)
 		{	
-			actorTransform.rotation = Quaternion.Euler(0,180,0);
+			actorTransform.rotation = tempRot = Quaternion.Euler(0,180,0);
 			animator.SetBool("Climbing", true); 
 
 		}else

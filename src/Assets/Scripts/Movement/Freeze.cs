@@ -25,7 +25,7 @@ public class Freeze : MonoBehaviour
 
 	private IEnumerator NormalizeSpeed()
 	{
-		yield return new WaitForSeconds(oldSpeed);
+		yield return new WaitForSeconds(pauseMovementTime);
 		 Walk.WalkSpeed = oldSpeed;
 	}
 }
