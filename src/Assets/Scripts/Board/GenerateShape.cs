@@ -47,64 +47,64 @@ public class GenerateShape : MonoBehaviour
             
             void SpawnShape( int shape)
             {
-                  int xx = Board.BoardArray.GetLength(1) -4;
-                  int yy = Board.BoardArray.GetLength(0) / 2 - 1; 
+                  int spawnRow = Board.BoardArray.GetLength(1) -4;
+                  int spawnColumn = Board.BoardArray.GetLength(0) / 2 - 1; 
                   Board.Pivot=new GameObject("RotateAround");
                   if( shape==0)
                   {
-                        Board.Pivot.transform.position=new Vector3(yy,xx+1,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block1));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy-1,xx,0),Block1));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block1));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy+1,xx+1,0),Block1));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn,spawnRow+1,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block1));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn-1,spawnRow,0),Block1));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block1));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn+1,spawnRow+1,0),Block1));
                   }
                   else if(shape==1)
                   {
-                        Board.Pivot.transform.position=new Vector3(yy+.5f,xx+1.5f,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+2,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+3,0),Block2));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn+.5f,spawnRow+1.5f,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+2,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+3,0),Block2));
                   }
                   else if(shape==2)
                   {
-                        Board.Pivot.transform.position=new Vector3(yy+.5f,xx+.5f,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy+1,xx,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy+1,xx+1,0),Block2));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn+.5f,spawnRow+.5f,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn+1,spawnRow,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn+1,spawnRow+1,0),Block2));
                   }
                   else if(shape==3)
                   {
-                        Board.Pivot.transform.position=new Vector3(yy,xx+2,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block3));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy+1,xx,0),Block3));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block3));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+2,0),Block3));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn,spawnRow+2,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block3));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn+1,spawnRow,0),Block3));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block3));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+2,0),Block3));
                   }
                   else if(shape==4)
                   {
-                        Board.Pivot.transform.position=new Vector3(yy,xx,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy-1,xx,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy+1,xx,0),Block2));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block2));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn,spawnRow,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn-1,spawnRow,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn+1,spawnRow,0),Block2));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block2));
                   }
                   else if(shape==5)
                   {
-                        Board.Pivot.transform.position=new Vector3(yy,xx+1,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block3));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy-1,xx,0),Block3));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block3));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+2,0),Block3));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn,spawnRow+1,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block3));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn-1,spawnRow,0),Block3));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block3));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+2,0),Block3));
                   }
                   else
                   {
-                        Board.Pivot.transform.position=new Vector3(yy,xx+1,0);
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx,0),Block1));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy+1,xx,0),Block1));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy,xx+1,0),Block1));
-                        Board.Shapes.Add(GenBlock(new Vector3(yy-1,xx+1,0),Block1));
+                        Board.Pivot.transform.position=new Vector3(spawnColumn,spawnRow+1,0);
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow,0),Block1));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn+1,spawnRow,0),Block1));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn,spawnRow+1,0),Block1));
+                        Board.Shapes.Add(GenBlock(new Vector3(spawnColumn-1,spawnRow+1,0),Block1));
                   }
                   
                   
@@ -112,10 +112,10 @@ public class GenerateShape : MonoBehaviour
             
             Transform GenBlock(Vector3 pos,Transform cube)
             {
-                  Transform Temp= (Transform)Instantiate(cube.transform, pos,Quaternion.identity);
-                  Temp.tag="Block";
-                  Temp.parent=Shape;
-                  return Temp;
+                  Transform newBlock= (Transform)Instantiate(cube.transform, pos,Quaternion.identity);
+                  newBlock.tag="Block";
+                  newBlock.parent=Shape;
+                  return newBlock;
             }
             IEnumerator Wait()
             {
