@@ -4,10 +4,10 @@ public class DestroyAllComponents : MonoBehaviour {
 	
       public void DestroyAllComponentsFromTransform(Transform t)
       {
-            MonoBehaviour[] m= t.GetComponents<MonoBehaviour>();
-            foreach(MonoBehaviour mm in m)
+            MonoBehaviour[] behaviours= t.GetComponents<MonoBehaviour>();
+            foreach(MonoBehaviour behaviour in behaviours)
             {
-                  Destroy(mm);
+                  Destroy(behaviour);
             }
             
             
