@@ -7,10 +7,10 @@ public class ChangeDirection : MonoBehaviour
 	
 	public void Change()
 	{
-		WalkDirection oldDirection = (WalkDirection) (Random.Range(0, 2) * 2 - 1);
-		if(oldDirection != Walk.direction)
+		WalkDirection newDirection = (WalkDirection) (Random.Range(0, 2) * 2 - 1);
+		if(newDirection != Walk.direction)
 		{
-			Walk.direction = oldDirection;
+			Walk.direction = newDirection;
 			Walk.StartCoroutine("PauseMovement", pauseMovementTime); 
 		}
 	}
