@@ -8,7 +8,7 @@ public class HorizontalSensor : MonoBehaviour
     private float limitDistance;
 
     public Walk Walk;
-    private bool canResetFlag;
+    private bool resetPending;
 
     private Transform thisTransform;
 
@@ -155,14 +155,14 @@ public class HorizontalSensor : MonoBehaviour
     {
         if (SensorDirection == SensorDirection.Left)
         {
-            if (!canResetFlag)
+            if (!resetPending)
             {
                 StartCoroutine(ResetLeft());
             }
         }
         else if (SensorDirection == SensorDirection.Right)
         {
-            if (!canResetFlag)
+            if (!resetPending)
             {
                 StartCoroutine(ResetRight());
             }
@@ -171,7 +171,7 @@ public class HorizontalSensor : MonoBehaviour
 
     private IEnumerator ResetLeft()
     {
-        canResetFlag = true;
+        resetPending = true;
 
         yield return new WaitForSeconds(0.2f);
         if (horizontalDistance.upperDistance > limitDistance || horizontalDistance.lowerDistance > limitDistance)
@@ -179,12 +179,12 @@ public class HorizontalSensor : MonoBehaviour
             Walk.ResetLeftFlag();
         }
 
-        canResetFlag = false;
+        resetPending = false;
     }
 
     private IEnumerator ResetRight()
     {
-        canResetFlag = true;
+        resetPending = true;
 
         yield return new WaitForSeconds(0.2f);
         if (horizontalDistance.upperDistance > limitDistance || horizontalDistance.lowerDistance > limitDistance)
@@ -192,6 +192,6 @@ public class HorizontalSensor : MonoBehaviour
             Walk.ResetRightFlag();
         }
 
-        canResetFlag = false;
+        resetPending = false;
     }
 }
