@@ -6,8 +6,8 @@ public class BackgroundManager : MonoBehaviour
     public GUITexture ThisBackground;
     void Awake()
     {
-        int random = Application.loadedLevel%Backgrounds.Length;
-        ThisBackground.texture = Backgrounds[random];
+        int backgroundIndex = Application.loadedLevel%Backgrounds.Length;
+        ThisBackground.texture = Backgrounds[backgroundIndex];
 
     }
 }
