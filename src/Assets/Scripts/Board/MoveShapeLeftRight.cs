@@ -61,9 +61,9 @@ public class MoveShapeLeftRight : MonoBehaviour {
       }
       
       
-      public bool  CheckUserMove( Vector3 a,Vector3 b,Vector3 c, Vector3 d, bool dir)
+      public bool  CheckUserMove( Vector3 a,Vector3 b,Vector3 c, Vector3 d, bool moveLeft)
       {
-            if(dir)
+            if(moveLeft)
             {
                   if(Board.BoardArray[Mathf.RoundToInt(a.x-1),Mathf.RoundToInt(a.y)]==1
                      || Board.BoardArray[Mathf.RoundToInt(b.x-1),Mathf.RoundToInt(b.y)]==1
