@@ -7,9 +7,8 @@ public GameObject pauseButton;
 
 	// Use this for initialization
 	void Start () {
-		root.manualHeight = (int)550; 
-		Vector3 position = new Vector3(35, 52, 0);
-		pauseButton.transform.localPosition = position; 
+		root.manualHeight = 550; 
+		pauseButton.transform.localPosition = new Vector3(35, 52, 0); 
 	}
 	
 }
