@@ -13,9 +13,7 @@ private int currentLevel;
 	
 	// Update is called once per frame
 	void Update () {
-        int currentLevels; 
-        currentLevels = LevelMan.CurrentLevels; 
-        currentLevel = Level + currentLevels;
+        currentLevel = Level + LevelMan.CurrentLevels;
         if (currentLevel > LevelMan.ReachedLevel)
         {
             if (currentLevel > LevelMan.MAXLevels)
