@@ -74,9 +74,7 @@ private int moveDifference;
 		}
 		if (directionChosen)
 		{
-			float direction1=Mathf.Abs(direction.x);
-			float direction2 = Mathf.Abs(direction.y);
-            if (direction1 < Screen.width / 2.4 && direction.y < (Screen.height / 8) * -1)
+            if (Mathf.Abs(direction.x) < Screen.width / 2.4 && direction.y < (Screen.height / 8) * -1)
 			{
 				DropShapeDown.MoveDown();
 			}
