@@ -40,10 +40,10 @@ public class GameManager : MonoBehaviour {
     }
     private void SavePlayerPrefs()
     {
-        int reachedLevel = PlayerPrefs.GetInt("ReachedLevel");
+        int reachedLevel = PlayerPrefs.GetInt(LevelManager.REACHED_LEVEL_KEY);
         if (CurrentLevel >= reachedLevel)
         {
-            PlayerPrefs.SetInt("ReachedLevel",CurrentLevel+1);
+            PlayerPrefs.SetInt(LevelManager.REACHED_LEVEL_KEY,CurrentLevel+1);
         }
 
     }
